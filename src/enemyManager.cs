@@ -24,10 +24,9 @@ public class enemyManager : MonoBehaviour {
 		if (dead)
 				return;
 		if (speed > 0) {
-						Vector3 newPosition = this.transform.position;
 						// Bounds accept start and end in either order; passing one flips speed's
 						// sign, reversing direction next frame.
-						if (newPosition.z < Mathf.Max(start,end)) {
+						if (this.transform.position.z < Mathf.Max(start,end)) {
 				rigidbody.velocity = new Vector3 (0, 0, speed);
 						} else {
 								speed = speed * -1;
